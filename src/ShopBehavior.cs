@@ -1,0 +1,157 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.UI;
+
+/// <summary>
+/// Each shop item keeps its state in PlayerPrefs under its name: 0 means not yet bought, 1 means
+/// bought, 2 means equipped. The item's name and cost come from SliderScript.
+/// </summary>
+public class ShopBehavior : MonoBehaviour {
+
+    private const int buyState = 0;
+    private const int equipState = 1;
+    private const int equipedState = 2;
+    public GameObject buttonBuy;
+    public GameObject buttonEquip;
+    public GameObject equipedText;
+    public Image coinBuy;
+    public Text costText;
+    public Text buyText;
+    public Text coinsText;
+    private string objName;
+    public string objKey;
+    private float currentCost = 5;
+    
+    /// <summary>
+    /// Makes sure the default skin, world and zombie exist, with the default skin equipped (2) and
+    /// the others bought (1), before any other code reads these keys.
+    /// </summary>
+    private void Awake() {
+        if (!PlayerPrefs.HasKey("SkinDef")) {
+            PlayerPrefs.SetInt("SkinDef", 2);
+        }
+        if (!PlayerPrefs.HasKey("WorldHouse")) {
+            PlayerPrefs.SetInt("WorldHouse", 1);
+        }
+        if (!PlayerPrefs.HasKey("ZombieDef")) {
+            PlayerPrefs.SetInt("ZombieDef", 1);
+        }
+    }
+
+    /// <summary>
+    /// objName is only set in Update, so when this loop runs it still holds its starting value.
+    /// </summary>
+    void Start() {
+        for (int i = 0; i < gameObject.GetComponent<SliderScript>().GetLength(); i++) {
+            if (!PlayerPrefs.HasKey(objName)) {
+                PlayerPrefs.SetInt(objName, 0);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The name, cost and buttons are read again every frame, so the panel follows the slider's
+    /// current item.
+    /// </summary>
+    void Update() {
+        currentCost = gameObject.GetComponent<SliderScript>().GetCost();
+
+        objName = gameObject.GetComponent<SliderScript>().GetName();
+            
+        StandartShopBehavior();
+
+        switch (PlayerPrefs.GetInt(objName)) {
+            case buyState:
+                buttonBuy.SetActive(true);
+                buttonEquip.SetActive(false);
+                equipedText.SetActive(false);
+                break;
+            case equipState:
+                buttonBuy.SetActive(false);
+                equipedText.SetActive(false);
+                buttonEquip.SetActive(true);
+                break;
+            case equipedState:
+                buttonBuy.SetActive(false);
+                buttonEquip.SetActive(false);
+                equipedText.SetActive(true);
+                break;
+            default: break;
+        }
+    }
+
+    private void StandartShopBehavior() {
+        costText.text = currentCost.ToString();
+        // The buy button is shown either way. Only the colour tells whether the player can afford
+        // the item.
+        if (currentCost <= PlayerPrefs.GetInt("Coins")) {
+            buttonBuy.SetActive(true);
+            coinBuy.GetComponent<Image>().color = new Color32(255, 228, 37, 255);
+            costText.GetComponent<Text>().color = new Color32(255, 228, 37, 255);
+            buyText.GetComponent<Text>().color = new Color32(255, 228, 37, 255);
+        }
+        else {
+            buttonBuy.SetActive(true);
+            coinBuy.GetComponent<Image>().color = new Color32(109, 109, 109, 255);
+            costText.GetComponent<Text>().color = new Color32(109, 109, 109, 255);
+            buyText.GetComponent<Text>().color = new Color32(109, 109, 109, 255);
+        }
+    }
+
+    /// <summary>
+    /// Sets the item to 1 (bought, not equipped), the same as Buy, even though it shows the
+    /// "equipped" label.
+    /// </summary>
+    public void MakeAvailable() {
+        if (currentCost <= PlayerPrefs.GetInt("Coins")) {
+            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - (int)currentCost);
+            buttonBuy.SetActive(false);
+            equipedText.SetActive(true);
+            PlayerPrefs.SetInt(objName, 1);
+            StartCoroutine(GetComponent<SliderScript>().Purchased());
+        }
+    }
+
+    public void Buy() {
+        if (currentCost <= PlayerPrefs.GetInt("Coins")) {
+            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - (int)currentCost);
+            buttonBuy.SetActive(false);
+            equipedText.SetActive(false);
+            buttonEquip.SetActive(true);
+            PlayerPrefs.SetInt(objName, 1);            
+            StartCoroutine(GetComponent<SliderScript>().Purchased());
+        }
+    }
+
+    public void Equip() {
+        if (PlayerPrefs.GetInt(objName) == 1) {
+            SetEquiped(objName);
+        }
+    }
+
+    /// <summary>
+    /// Only the skin keys listed here are moved from equipped (2) back to bought (1) before the new
+    /// item is marked 2. Other item groups, such as worlds and zombies, are not reset here.
+    /// </summary>
+    private void SetEquiped(string name) {
+        if (PlayerPrefs.GetInt("SkinDef") == 2) {
+            PlayerPrefs.SetInt("SkinDef", 1);
+        }
+        if (PlayerPrefs.GetInt("SkinGas") == 2) {
+            PlayerPrefs.SetInt("SkinGas", 1);
+        }
+        if (PlayerPrefs.GetInt("SkinNY") == 2) {
+            PlayerPrefs.SetInt("SkinNY", 1);
+        }
+        if (PlayerPrefs.GetInt("SkinRobber") == 2) {
+            PlayerPrefs.SetInt("SkinRobber", 1);
+        }
+        if (PlayerPrefs.GetInt("SkinOffice") == 2) {
+            PlayerPrefs.SetInt("SkinOffice", 1);
+        }
+        if (PlayerPrefs.GetInt("SkinPollice") == 2) {
+            PlayerPrefs.SetInt("SkinPollice", 1);
+        }
+        PlayerPrefs.SetInt(name, 2);
+    }
+}
