@@ -285,7 +285,7 @@ public class EndGame : MonoBehaviour
         menuBtn.GetComponentInChildren<Text>().CrossFadeAlpha(1.0f, 1.5f, false);
         riseAdvBtn.GetComponentInChildren<Text>().CrossFadeAlpha(1.0f, 1.5f, false);
         adsText.GetComponentInChildren<Text>().CrossFadeAlpha(1.0f, 1.5f, false);
-        noInternetText.GetComponentInChildren<Text>().CrossFadeAlpha(1.0f, 1.5f, false);
+        noInternetText.GetComponent<Text>().CrossFadeAlpha(1.0f, 1.5f, false);
 
         // WaitForSeconds uses scaled time, and the fades don't ignore time scale. This 1.6 s wait
         // outlasts the 1.5 s fades, so they finish before time freezes instead of stopping
