@@ -312,6 +312,7 @@ public class PlayerResources : MonoBehaviour {
             hp = 3;            
             if (extraHp)
             {
+                hp = 4;
                 hp4Current = hp3Current;
             }
             hp3Current = 4;
