@@ -25,7 +25,7 @@ public static class Play
 
     public static void Run(float seconds)
     {
-        for (float t = 0; t < seconds; t += Host.FrameTime)
+        for (int frames = (int)MathF.Round(seconds / Host.FrameTime); frames > 0; frames--)
         {
             Step();
         }
@@ -49,6 +49,24 @@ public static class Play
     public static void Press(string name)
     {
         GameObject.Find(name).GetComponent<Button>().OnPointerClick(Pointer(0, 0));
+    }
+
+    /// <summary>
+    /// A tap on Spin, then frames until the wheel stands still.
+    /// </summary>
+    public static void Spin()
+    {
+        Transform turning = GameObject.Find("Wheel").transform;
+        Press("Spin");
+        for (int frames = 0; frames < 1000; frames++)
+        {
+            Quaternion last = turning.rotation;
+            Step();
+            if (turning.rotation.Equals(last))
+            {
+                return;
+            }
+        }
     }
 
     public static PointerEventData Pointer(float x, float y)

@@ -17,16 +17,7 @@ public static class Program
         Console.WriteLine("Sign-in: signed in " + Social.localUser.authenticated + ", saved high score posted:");
         PlayGamesScript.ShowLeaderboard();
 
-        Transform wheel = GameObject.Find("Wheel").transform;
-        Quaternion last = wheel.rotation;
-        Play.Press("Spin");
-        Play.Step();
-        Play.Until(() =>
-        {
-            bool stopped = wheel.rotation.Equals(last);
-            last = wheel.rotation;
-            return stopped;
-        });
+        Play.Spin();
         Console.WriteLine("Wheel: coins " + PlayerPrefs.GetInt("Coins") + ", FirstSpin " + PlayerPrefs.GetInt("FirstSpin"));
 
         SliderScript shop = GameObject.Find("Shop").GetComponent<SliderScript>();
