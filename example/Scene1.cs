@@ -11,9 +11,9 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scene1
 {
-    public static readonly string[] Skins = { "SkinDef", "SkinGas", "SkinNY", "SkinRobber", "SkinOffice", "SkinPollice" };
-    public static readonly string[] Worlds = { "WorldHouse", "WorldStreet" };
-    public static readonly string[] Bonuses = { "DoubleCoins", "DoubleDamage", "PlusTwoPacksAmmo", "TwoAmmo", "PlusHp" };
+    static readonly string[] Skins = { "SkinDef", "SkinGas", "SkinNY", "SkinRobber", "SkinOffice", "SkinPollice" };
+    static readonly string[] Worlds = { "WorldHouse", "WorldStreet" };
+    static readonly string[] Bonuses = { "DoubleCoins", "DoubleDamage", "PlusTwoPacksAmmo", "TwoAmmo", "PlusHp" };
     /// <summary>
     /// The wheel's slots in order round the wheel, named as WhelBonusesBehavior reads them.
     /// </summary>
