@@ -44,7 +44,7 @@ public static class Scene1
         BuildShop(startGame.menu);
         BuildWorlds(startGame.menu, startGame);
         BuildWheel(startGame.menu);
-        BuildRound(startGame.game, Prefab("Bullet", "Bullet"));
+        BuildRound(startGame.game);
     }
 
     static void BuildShop(GameObject menu)
@@ -108,7 +108,7 @@ public static class Scene1
         Button("Spin", menu, wheel.Spin);
     }
 
-    static void BuildRound(GameObject game, GameObject bullet)
+    static void BuildRound(GameObject game)
     {
         Make("Bulb", game).AddComponent<Collider>().transform.position = new Vector3(0, 0, 8);
         GameObject zombie = Prefab("Zombie", "Enemy");
@@ -123,6 +123,7 @@ public static class Scene1
         enemy.hpBonus = Prefab("HpBonus", "HpBonus");
         enemy.ammoBonus = Prefab("AmmoBonus", "AmmoBonus");
         enemy.coinBonus = Prefab("CoinBonus", "CoinBonus");
+        GameObject bullet = Prefab("Bullet", "Bullet");
         bullet.AddComponent<Rigidbody>();
 
         GameObject managerObj = Make("GameManager", game);
