@@ -261,9 +261,12 @@ namespace UnityEngine
 
         public Vector3 forward => rotation * Vector3.forward;
 
+        /// <summary>
+        /// The scripts move in world space only.
+        /// </summary>
         public void Translate(Vector3 translation, Space relativeTo)
         {
-            position += relativeTo == Space.World ? translation : rotation * translation;
+            position += translation;
         }
 
         public void LookAt(Transform target)
@@ -280,8 +283,7 @@ namespace UnityEngine
 
     public enum Space
     {
-        World,
-        Self
+        World
     }
 
     public struct Vector2
