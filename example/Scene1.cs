@@ -168,6 +168,11 @@ public static class Scene1
         resources.hp1_2 = new Sprite();
         resources.hp1_3 = new Sprite();
         resources.hp1_4 = new Sprite();
+        resources.bonusCoinsImg = new Sprite();
+        resources.bonusDamageImg = new Sprite();
+        resources.bonusAmmoPacksImg = new Sprite();
+        resources.bonusAmmoPlusTwoImg = new Sprite();
+        resources.bonusPlusHpImg = new Sprite();
         player.AddComponent<PlayerBehavior>().joystick = joystick;
         player.AddComponent<AbilityFire>().bullet = bullet;
 
