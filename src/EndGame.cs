@@ -134,10 +134,7 @@ public class EndGame : MonoBehaviour
         {
             noInternetText.SetActive(false);
 
-            riseAdvBtn.GetComponent<Button>().enabled = true;
-
-            riseAdvBtn.GetComponentInChildren<Text>().color = new Color32(9, 229, 207, 255);
-            riseAdvBtn.GetComponentInChildren<Image>().color = new Color32(9, 229, 207, 255);
+            riseAdvBtn.GetComponent<Button>().enabled = onceSecondLife;
 
             Debug.Log("Internet connection!");
         }
@@ -153,7 +150,8 @@ public class EndGame : MonoBehaviour
 
         deathNum ++;
 
-        // Dead re-enables the buttons and sets timeScale to 0 after about 4.6 s of fades.
+        // Dead gives the buttons back the state set above and sets timeScale to 0 after about 4.6 s
+        // of fades.
         StartCoroutine(Dead());
 
         Camera.main.GetComponent<PostProcessingBehaviour>().enabled = true;
@@ -238,6 +236,9 @@ public class EndGame : MonoBehaviour
 
     private IEnumerator Dead()
     {
+        bool riseOn = riseBtn.enabled;
+        bool riseAdvOn = riseAdvBtn.enabled;
+
         riseBtn.GetComponent<Button>().enabled = false;
         restartBtn.GetComponent<Button>().enabled = false;
         menuBtn.GetComponent<Button>().enabled = false;
@@ -293,10 +294,11 @@ public class EndGame : MonoBehaviour
         yield return new WaitForSeconds(1.6f);
         Time.timeScale = 0;
 
-        // The buttons only take input once the screen is fully shown and time is frozen.
-        riseBtn.GetComponent<Button>().enabled = true;
+        // The buttons only take input once the screen is fully shown and time is frozen; Rise and
+        // the ad revive only where ButtonsTextBehavior left them enabled.
+        riseBtn.GetComponent<Button>().enabled = riseOn;
         restartBtn.GetComponent<Button>().enabled = true;
         menuBtn.GetComponent<Button>().enabled = true;
-        riseAdvBtn.GetComponent<Button>().enabled = true;
+        riseAdvBtn.GetComponent<Button>().enabled = riseAdvOn;
     }
 }

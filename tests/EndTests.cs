@@ -60,6 +60,14 @@ public class EndTests : SceneTest
         Assert.Equal("Rise(2/2)", TextOf("ButtonRiseLabel"));
         Play.Press("ButtonRise");
         Assert.Equal(0, PlayerPrefs.GetInt("SecondLifeNum"));
+        Play.Run(1.1f);
+
+        Die(resources);
+        Assert.Equal("Rise(0/4)", TextOf("ButtonRiseLabel"));
+        Play.Press("ButtonRise");
+        Assert.Equal(0, PlayerPrefs.GetInt("SecondLifeNum"));
+        Assert.True(Find<Canvas>("EndCanvas").enabled);
+        Assert.False(resources.GetComponent<PlayerBehavior>().Live);
     }
 
     [Fact]
@@ -76,12 +84,15 @@ public class EndTests : SceneTest
 
         Die(resources);
         Assert.Equal("Rise(1/1)", TextOf("ButtonRiseLabel"));
+        Assert.Equal(Grey, Find<Text>("ButtonRiseAdvLabel").color);
+        Play.Press("ButtonRiseAdv");
+        Assert.True(Find<Canvas>("EndCanvas").enabled);
+        Assert.False(resources.GetComponent<PlayerBehavior>().Live);
     }
 
     [Fact]
-    public void WithoutInternetTheNoticeShowsAndASkippedAdDoesNothing()
+    public void WithoutInternetTheNoticeShowsAndTheAdReviveIsOff()
     {
-        Monetization.testModeResult = ShowResult.Skipped;
         Application.internetReachability = NetworkReachability.NotReachable;
         PlayerResources resources = StartRound();
         Die(resources);
