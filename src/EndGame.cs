@@ -42,7 +42,7 @@ public class EndGame : MonoBehaviour
     /// </summary>
     bool onceSecondLife;
     /// <summary>
-    /// Once a finished ad sets this, Rise no longer takes saved lives.
+    /// A finished ad sets this so that the Rise it calls takes no saved lives; Rise clears it.
     /// </summary>
     bool advertisment;
 
@@ -189,6 +189,7 @@ public class EndGame : MonoBehaviour
             // amount the button showed.
             PlayerPrefs.SetInt("SecondLifeNum", PlayerPrefs.GetInt("SecondLifeNum") - (int)Mathf.Pow(2, deathNum - 1));
         }
+        advertisment = false;
 
         GetComponent<Canvas>().enabled = false;
         mainUi.GetComponent<Canvas>().targetDisplay = 0;

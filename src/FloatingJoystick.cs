@@ -12,9 +12,8 @@ public class FloatingJoystick : Joystick
 
     public override void OnDrag(PointerEventData eventData)
     {
-        // There is no scaleFactor division here, so the radius is compared against a raw screen
-        // offset.
-        Vector2 direction = eventData.position - joystickCenter;
+        // Dividing by scaleFactor puts the screen offset in canvas units, matching sizeDelta.
+        Vector2 direction = (eventData.position - joystickCenter) / GetComponentInParent<Canvas>().scaleFactor;
         inputVector = (direction.magnitude > background.sizeDelta.x / 2f) ? direction.normalized : direction / (background.sizeDelta.x / 2f);
         ClampJoystick();
         handle.anchoredPosition = (inputVector * background.sizeDelta.x / 2f) * handleLimit;

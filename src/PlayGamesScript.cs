@@ -21,9 +21,6 @@ public class PlayGamesScript : MonoBehaviour {
             GooglePlayGames.PlayGamesPlatform.Activate();
             SignIn();
             AllManager.ChangeFirstEnter();
-            // This runs right after the sign-in request, which finishes asynchronously. If the
-            // user is not yet signed in, AddScoreToLeaderboard posts nothing.
-            AddScoreToLeaderboard(PlayerPrefs.GetInt("HighScore"));
         }
     }
 
@@ -31,6 +28,8 @@ public class PlayGamesScript : MonoBehaviour {
         Social.localUser.Authenticate((bool success) => {
             if (success) {
                 Debug.Log("Succes");
+                // Sign-in finishes asynchronously, so the saved high score is posted once it has.
+                AddScoreToLeaderboard(PlayerPrefs.GetInt("HighScore"));
             }
             else {
                 Debug.Log("Not succes");

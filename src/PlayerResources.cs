@@ -593,6 +593,10 @@ public class PlayerResources : MonoBehaviour {
         if (hp <= 0 && onceDeath) {
             timerCheckGame = false;
             musicControl.StopMusic();
+            // A streak whose window is still open counts too.
+            if (timerCheckMultiplier && multiplier > maxStreak) {
+                maxStreak = multiplier;
+            }
             StartCoroutine(gameObject.GetComponent<PlayerBehavior>().Death(currentScore, currentCoins, currentZombie, maxStreak, currentGameTime));
             onceDeath = false;
         }

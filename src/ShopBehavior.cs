@@ -39,12 +39,12 @@ public class ShopBehavior : MonoBehaviour {
     }
 
     /// <summary>
-    /// objName is only set in Update, so when this loop runs it still holds its starting value.
+    /// Saves every item of the slider that has no key yet as not bought (0).
     /// </summary>
     void Start() {
         for (int i = 0; i < gameObject.GetComponent<SliderScript>().GetLength(); i++) {
-            if (!PlayerPrefs.HasKey(objName)) {
-                PlayerPrefs.SetInt(objName, 0);
+            if (!PlayerPrefs.HasKey(gameObject.GetComponent<SliderScript>().items[i].name)) {
+                PlayerPrefs.SetInt(gameObject.GetComponent<SliderScript>().items[i].name, 0);
             }
         }
     }
@@ -130,10 +130,20 @@ public class ShopBehavior : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only the skin keys listed here are moved from equipped (2) back to bought (1) before the new
-    /// item is marked 2. Other item groups, such as worlds and zombies, are not reset here.
+    /// The equipped (2) item of the same group goes back to bought (1) before the new item is
+    /// marked 2: for a skin, the skin keys listed here; for another group, such as worlds or
+    /// zombies, the items of this slider.
     /// </summary>
     private void SetEquiped(string name) {
+        if (!name.StartsWith("Skin")) {
+            foreach (GameObject item in GetComponent<SliderScript>().items) {
+                if (PlayerPrefs.GetInt(item.name) == 2) {
+                    PlayerPrefs.SetInt(item.name, 1);
+                }
+            }
+            PlayerPrefs.SetInt(name, 2);
+            return;
+        }
         if (PlayerPrefs.GetInt("SkinDef") == 2) {
             PlayerPrefs.SetInt("SkinDef", 1);
         }

@@ -24,6 +24,7 @@ public class EndTests : SceneTest
         Assert.Equal(kept, PlayerPrefs.GetInt("HighScore"));
         Assert.Contains(board, Board());
         Assert.Equal("Zombie killed -> 1", TextOf("TextStatZombie"));
+        Assert.Equal("Max streak -> 2", TextOf("TextStatStreak"));
         Assert.Equal("Best: " + saved, TextOf("BestScoreEnd"));
         Assert.Equal("Rise(0/1)", TextOf("ButtonRiseLabel"));
         Assert.Equal(Grey, Find<Text>("ButtonRiseLabel").color);
@@ -71,7 +72,7 @@ public class EndTests : SceneTest
     }
 
     [Fact]
-    public void AFinishedAdRevivesFreeAndLeavesThePriceOfTheNextPaidRise()
+    public void AFinishedAdRevivesFreeOnceAndTheNextPaidRiseStillCosts()
     {
         PlayerPrefs.SetInt("SecondLifeNum", 1);
         PlayerResources resources = StartRound();
@@ -88,6 +89,8 @@ public class EndTests : SceneTest
         Play.Press("ButtonRiseAdv");
         Assert.True(Find<Canvas>("EndCanvas").enabled);
         Assert.False(resources.GetComponent<PlayerBehavior>().Live);
+        Play.Press("ButtonRise");
+        Assert.Equal(0, PlayerPrefs.GetInt("SecondLifeNum"));
     }
 
     [Fact]

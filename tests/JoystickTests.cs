@@ -50,7 +50,7 @@ public class JoystickTests : SceneTest
     }
 
     [Fact]
-    public void TheFloatingJoystickShowsWhereTheTouchLandsAndMeasuresFromThere()
+    public void TheFloatingJoystickShowsWhereTheTouchLandsAndMeasuresFromThereInCanvasUnits()
     {
         FloatingJoystick joystick = Stick<FloatingJoystick>();
         Assert.False(joystick.background.gameObject.activeSelf);
@@ -63,6 +63,11 @@ public class JoystickTests : SceneTest
         joystick.OnPointerUp(Play.Pointer(450, 300));
         Assert.False(joystick.background.gameObject.activeSelf);
         Assert.Equal(0f, joystick.Horizontal);
+
+        joystick.GetComponentInParent<Canvas>().scaleFactor = 2;
+        joystick.OnPointerDown(Play.Pointer(400, 300));
+        joystick.OnDrag(Play.Pointer(500, 300));
+        Assert.Equal(0.5f, joystick.Horizontal);
     }
 
     [Fact]

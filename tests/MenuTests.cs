@@ -40,7 +40,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void AWorldPlaysOnceMakeAvailableSavesItAsBought()
+    public void AWorldPlaysOnceMakeAvailableSavesItAsBoughtAndEquipsWithinItsGroup()
     {
         Assert.Equal(2, PlayerPrefs.GetInt("SkinDef"));
         Assert.Equal(1, PlayerPrefs.GetInt("WorldHouse"));
@@ -59,6 +59,15 @@ public class MenuTests : SceneTest
         Assert.NotNull(GameObject.Find("WorldEquiped"));
         Play.Step();
         Assert.True(Find<Button>("WorldPlay").interactable);
+
+        ShopBehavior worlds = Find<ShopBehavior>("Worlds");
+        worlds.Equip();
+        Play.Press("WorldPrevious");
+        Play.Step();
+        worlds.Equip();
+        Assert.Equal(2, PlayerPrefs.GetInt("WorldHouse"));
+        Assert.Equal(1, PlayerPrefs.GetInt("WorldStreet"));
+        Assert.Equal(2, PlayerPrefs.GetInt("SkinDef"));
     }
 
     [Fact]
