@@ -13,6 +13,6 @@ namespace Com.Google.Android.Gms.Games.Stats
         /// <summary>
         /// The stats come through the returned PendingResult, not directly from this call.
         /// </summary>
-        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient arg_GoogleApiClient_1, Boolean arg_bool_2);
+        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient, Boolean arg_bool_2);
     }
 }

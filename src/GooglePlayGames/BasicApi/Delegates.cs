@@ -1,5 +1,4 @@
 using System;
-using GooglePlayGames.BasicApi;
 
 namespace GooglePlayGames.BasicApi
 {

@@ -1,5 +1,3 @@
-using Com.Google.Android.Gms.Common.Api;
-
 namespace Com.Google.Android.Gms.Common.Api
 {
     public interface Result
@@ -12,7 +10,7 @@ namespace Com.Google.Android.Gms.Common.Api
     /// </summary>
     public interface ResultCallback<R> where R : Result
     {
-        void onResult(R arg_Result_1);
+        void onResult(R result);
     }
 
 }
