@@ -70,7 +70,7 @@ public class WorldsScreenBehavior : MonoBehaviour
             coinsBtn.enabled = false;
             // GetComponentsInChildren returns active Text components at any depth under the
             // button, so inactive labels keep their old colour.
-            Text[] arrowsList = (Text[])coinsBtn.GetComponentsInChildren<Text>();
+            Text[] arrowsList = coinsBtn.GetComponentsInChildren<Text>();
 
             foreach (Text arr in arrowsList)
             {
@@ -82,7 +82,7 @@ public class WorldsScreenBehavior : MonoBehaviour
         {
             coinsBtn.enabled = true;
 
-            Text[] arrowsList = (Text[])coinsBtn.GetComponentsInChildren<Text>();
+            Text[] arrowsList = coinsBtn.GetComponentsInChildren<Text>();
 
             foreach (Text arr in arrowsList)
             {
@@ -95,7 +95,7 @@ public class WorldsScreenBehavior : MonoBehaviour
         {
             dmgBtn.enabled = false;
 
-            Text[] arrowsList = (Text[])dmgBtn.GetComponentsInChildren<Text>();
+            Text[] arrowsList = dmgBtn.GetComponentsInChildren<Text>();
 
             foreach (Text arr in arrowsList)
             {
@@ -107,7 +107,7 @@ public class WorldsScreenBehavior : MonoBehaviour
         {
             dmgBtn.enabled = true;
 
-            Text[] arrowsList = (Text[])dmgBtn.GetComponentsInChildren<Text>();
+            Text[] arrowsList = dmgBtn.GetComponentsInChildren<Text>();
 
             foreach (Text arr in arrowsList)
             {
@@ -120,7 +120,7 @@ public class WorldsScreenBehavior : MonoBehaviour
         {
             ammoPackBtn.enabled = false;
 
-            Text[] arrowsList = (Text[])ammoPackBtn.GetComponentsInChildren<Text>();
+            Text[] arrowsList = ammoPackBtn.GetComponentsInChildren<Text>();
 
             foreach (Text arr in arrowsList)
             {
@@ -132,7 +132,7 @@ public class WorldsScreenBehavior : MonoBehaviour
         {
             ammoPackBtn.enabled = true;
 
-            Text[] arrowsList = (Text[])ammoPackBtn.GetComponentsInChildren<Text>();
+            Text[] arrowsList = ammoPackBtn.GetComponentsInChildren<Text>();
 
             foreach (Text arr in arrowsList)
             {
@@ -145,7 +145,7 @@ public class WorldsScreenBehavior : MonoBehaviour
         {
             ammoBtn.enabled = false;
 
-            Text[] arrowsList = (Text[])ammoBtn.GetComponentsInChildren<Text>();
+            Text[] arrowsList = ammoBtn.GetComponentsInChildren<Text>();
 
             foreach (Text arr in arrowsList)
             {
@@ -157,7 +157,7 @@ public class WorldsScreenBehavior : MonoBehaviour
         {
             ammoBtn.enabled = true;
 
-            Text[] arrowsList = (Text[])ammoBtn.GetComponentsInChildren<Text>();
+            Text[] arrowsList = ammoBtn.GetComponentsInChildren<Text>();
 
             foreach (Text arr in arrowsList)
             {
@@ -170,7 +170,7 @@ public class WorldsScreenBehavior : MonoBehaviour
         {
             hpBtn.enabled = false;
 
-            Text[] arrowsList = (Text[])hpBtn.GetComponentsInChildren<Text>();
+            Text[] arrowsList = hpBtn.GetComponentsInChildren<Text>();
 
             foreach (Text arr in arrowsList)
             {
@@ -182,7 +182,7 @@ public class WorldsScreenBehavior : MonoBehaviour
         {
             hpBtn.enabled = true;
 
-            Text[] arrowsList = (Text[])hpBtn.GetComponentsInChildren<Text>();
+            Text[] arrowsList = hpBtn.GetComponentsInChildren<Text>();
 
             foreach (Text arr in arrowsList)
             {
