@@ -206,8 +206,7 @@ public class EndGame : MonoBehaviour
         // If no rewarded video is ready, the press does nothing and the screen stays up.
         if (Monetization.IsReady(REWARD_VIDEO))
         {
-            ShowAdPlacementContent ad = null;
-            ad = Monetization.GetPlacementContent(REWARD_VIDEO) as ShowAdPlacementContent;
+            ShowAdPlacementContent ad = Monetization.GetPlacementContent(REWARD_VIDEO) as ShowAdPlacementContent;
 
             if (ad != null)
             {

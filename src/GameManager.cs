@@ -102,9 +102,7 @@ public class GameManager : MonoBehaviour
         // An ad is offered every fifth game (5, 10, 15...) and only if the placement is ready.
         if(((AllManager.GetGameNum() % 5 == 0) && Monetization.IsReady(VIDEO)))
         {
-            ShowAdPlacementContent ad = null;
-            
-            ad = Monetization.GetPlacementContent(VIDEO) as ShowAdPlacementContent;        
+            ShowAdPlacementContent ad = Monetization.GetPlacementContent(VIDEO) as ShowAdPlacementContent;
 
             if (ad != null)
             {
