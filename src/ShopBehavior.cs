@@ -28,13 +28,13 @@ public class ShopBehavior : MonoBehaviour {
     /// </summary>
     private void Awake() {
         if (!PlayerPrefs.HasKey("SkinDef")) {
-            PlayerPrefs.SetInt("SkinDef", 2);
+            PlayerPrefs.SetInt("SkinDef", equipedState);
         }
         if (!PlayerPrefs.HasKey("WorldHouse")) {
-            PlayerPrefs.SetInt("WorldHouse", 1);
+            PlayerPrefs.SetInt("WorldHouse", equipState);
         }
         if (!PlayerPrefs.HasKey("ZombieDef")) {
-            PlayerPrefs.SetInt("ZombieDef", 1);
+            PlayerPrefs.SetInt("ZombieDef", equipState);
         }
     }
 
@@ -44,7 +44,7 @@ public class ShopBehavior : MonoBehaviour {
     void Start() {
         for (int i = 0; i < gameObject.GetComponent<SliderScript>().GetLength(); i++) {
             if (!PlayerPrefs.HasKey(gameObject.GetComponent<SliderScript>().items[i].name)) {
-                PlayerPrefs.SetInt(gameObject.GetComponent<SliderScript>().items[i].name, 0);
+                PlayerPrefs.SetInt(gameObject.GetComponent<SliderScript>().items[i].name, buyState);
             }
         }
     }
@@ -107,7 +107,7 @@ public class ShopBehavior : MonoBehaviour {
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - (int)currentCost);
             buttonBuy.SetActive(false);
             equipedText.SetActive(true);
-            PlayerPrefs.SetInt(objName, 1);
+            PlayerPrefs.SetInt(objName, equipState);
             StartCoroutine(GetComponent<SliderScript>().Purchased());
         }
     }
@@ -118,13 +118,13 @@ public class ShopBehavior : MonoBehaviour {
             buttonBuy.SetActive(false);
             equipedText.SetActive(false);
             buttonEquip.SetActive(true);
-            PlayerPrefs.SetInt(objName, 1);            
+            PlayerPrefs.SetInt(objName, equipState);            
             StartCoroutine(GetComponent<SliderScript>().Purchased());
         }
     }
 
     public void Equip() {
-        if (PlayerPrefs.GetInt(objName) == 1) {
+        if (PlayerPrefs.GetInt(objName) == equipState) {
             SetEquiped(objName);
         }
     }
@@ -137,31 +137,31 @@ public class ShopBehavior : MonoBehaviour {
     private void SetEquiped(string name) {
         if (!name.StartsWith("Skin")) {
             foreach (GameObject item in GetComponent<SliderScript>().items) {
-                if (PlayerPrefs.GetInt(item.name) == 2) {
-                    PlayerPrefs.SetInt(item.name, 1);
+                if (PlayerPrefs.GetInt(item.name) == equipedState) {
+                    PlayerPrefs.SetInt(item.name, equipState);
                 }
             }
-            PlayerPrefs.SetInt(name, 2);
+            PlayerPrefs.SetInt(name, equipedState);
             return;
         }
-        if (PlayerPrefs.GetInt("SkinDef") == 2) {
-            PlayerPrefs.SetInt("SkinDef", 1);
+        if (PlayerPrefs.GetInt("SkinDef") == equipedState) {
+            PlayerPrefs.SetInt("SkinDef", equipState);
         }
-        if (PlayerPrefs.GetInt("SkinGas") == 2) {
-            PlayerPrefs.SetInt("SkinGas", 1);
+        if (PlayerPrefs.GetInt("SkinGas") == equipedState) {
+            PlayerPrefs.SetInt("SkinGas", equipState);
         }
-        if (PlayerPrefs.GetInt("SkinNY") == 2) {
-            PlayerPrefs.SetInt("SkinNY", 1);
+        if (PlayerPrefs.GetInt("SkinNY") == equipedState) {
+            PlayerPrefs.SetInt("SkinNY", equipState);
         }
-        if (PlayerPrefs.GetInt("SkinRobber") == 2) {
-            PlayerPrefs.SetInt("SkinRobber", 1);
+        if (PlayerPrefs.GetInt("SkinRobber") == equipedState) {
+            PlayerPrefs.SetInt("SkinRobber", equipState);
         }
-        if (PlayerPrefs.GetInt("SkinOffice") == 2) {
-            PlayerPrefs.SetInt("SkinOffice", 1);
+        if (PlayerPrefs.GetInt("SkinOffice") == equipedState) {
+            PlayerPrefs.SetInt("SkinOffice", equipState);
         }
-        if (PlayerPrefs.GetInt("SkinPollice") == 2) {
-            PlayerPrefs.SetInt("SkinPollice", 1);
+        if (PlayerPrefs.GetInt("SkinPollice") == equipedState) {
+            PlayerPrefs.SetInt("SkinPollice", equipState);
         }
-        PlayerPrefs.SetInt(name, 2);
+        PlayerPrefs.SetInt(name, equipedState);
     }
 }
