@@ -9,7 +9,7 @@ using UnityEngine.SocialPlatforms;
 public class PlayGamesScript : MonoBehaviour { 
 
     
-    private static string leaderboardId = "LEADERBOARD_ID_PLACEHOLDER";    
+    private static string leaderboardId = GPS.leaderboard_zombie_destroyers;    
 
     private void Start() {
         if (AllManager.IsFirstEntering()) {
