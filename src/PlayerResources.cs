@@ -69,11 +69,11 @@ public class PlayerResources : MonoBehaviour {
     private int ammo;
     private short currentStamina;
     private int packAmmo;
+    public float COUNTDOWN_TIME_HP = 8;
     /// <summary>
     /// COUNTDOWN_TIME is overwritten in Start (3 or 4.2 seconds), so a value set in the Inspector
     /// has no effect.
     /// </summary>
-    public float COUNTDOWN_TIME_HP = 8;
     public float COUNTDOWN_TIME = 3;
     private bool timerCheckAmmo;
     private float timeAmmo;
